@@ -151,7 +151,7 @@ using UnityEngine;public class Level_menu : MonoBehaviour
 		time2Rect = new Rect(GetWidth(395), GetHeight(395), GetWidth(50), GetHeight(50));
 		time3Rect = new Rect(GetWidth(625), GetHeight(395), GetWidth(50), GetHeight(50));
 		time4Rect = new Rect(GetWidth(258), GetHeight(395), GetWidth(50), GetHeight(50));
-		time5Rect = new Rect(GetWidth(675), GetHeight(395), GetWidth(50), GetHeight(50));
+		time5Rect = new Rect(GetWidth(475), GetHeight(395), GetWidth(50), GetHeight(50));
 		time6Rect = new Rect(GetWidth(693), GetHeight(395), GetWidth(50), GetHeight(50));
 		
         score1Rect = new Rect(GetWidth(60), GetHeight(395), GetWidth(50), GetHeight(50));

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// The coins collected in this run.
+/// </summary>
+public class coincollect : MonoBehaviour {
+
+	public static int i;
+}
