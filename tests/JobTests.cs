@@ -125,6 +125,7 @@ public class JobTests {
 		string folder = Directory.CreateTempSubdirectory().FullName;
 		Assert.Contains("isComplete True", Start(folder, "load level2\nenter finish\nstate\n"));
 		string restarted = Start(folder, "load Levelmenu\n");
+		Directory.Delete(folder, true);
 		Assert.Contains("label \"Mission 0\" at 538,313", restarted);
 		Assert.DoesNotContain("at 308,313", restarted);
 	}
