@@ -206,11 +206,12 @@ public static class Physics {
 	public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance) {
 		hitInfo = new RaycastHit();
 		bool hit = false;
+		direction = direction.normalized;
 		foreach (GameObject o in GameObject.live) {
 			Collider collider = o.GetComponent<Collider>();
 			if (collider == null)
 				continue;
-			float distance = Enter(origin - o.transform.position, direction.normalized, collider.size / 2);
+			float distance = Enter(origin - o.transform.position, direction, collider.size / 2);
 			if (distance >= 0 && distance <= maxDistance && (!hit || distance < hitInfo.distance)) {
 				hitInfo.transform = o.transform;
 				hitInfo.distance = distance;
