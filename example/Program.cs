@@ -46,9 +46,10 @@ public static class Program {
 			break;
 		case "move": Find("Monster Truck").transform.position += new Vector3(Number(word[1]), Number(word[2]), Number(word[3])); Frame(null, null); break;
 		case "turn": Find("Monster Truck").transform.Rotate(Number(word[1]), Number(word[2]), Number(word[3])); Frame(null, null); break;
+		case "coins": coincollect.i = int.Parse(word[1]); break;
 		case "ad": BannerView.last.Raise(word[1], string.Join(" ", word, 2, word.Length - 2)); break;
 		case "state": State(); break;
-		default: Console.WriteLine("commands: tap X Y, back, frames N, load SCENE, enter NAME, hit NAME, move X Y Z, turn X Y Z, ad EVENT [MESSAGE], state"); break;
+		default: Console.WriteLine("commands: tap X Y, back, frames N, load SCENE, enter NAME, hit NAME, move X Y Z, turn X Y Z, coins N, ad EVENT [MESSAGE], state"); break;
 		}
 	}
 
@@ -77,6 +78,7 @@ public static class Program {
 		int index = Array.IndexOf(scenes, name);
 		if (index < 0)
 			throw new ArgumentException("no scene " + name);
+		Send("OnDestroy");
 		GameObject.live.Clear();
 		Application.loadedLevel = index;
 		Console.WriteLine("scene " + name);

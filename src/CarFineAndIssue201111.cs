@@ -22,9 +22,10 @@ using UnityEngine;public class Fuelfilling : MonoBehaviour {
 	}
 
 public void OnTriggerEnter(Collider o){
+  if (o.gameObject != car) return;
   // Fuel level before the refill below overwrites it.
   currentfuel = FuelTank._currentFuel;
-  if (flage.Equals(false))
+  if (flage.Equals(false) && coincollect.i >= 30)
 {
        AxisCarController.Brake = 10.0F;
 	   AxisCarController.Race = 0.0f;
@@ -42,8 +43,8 @@ else
 	   print("not enough amount");
 }
 
-// flage was just set true above, so this always runs. The brake is released and flage cleared in
-// the same call, so every entry charges another 30 coins.
+// flage is set true above whenever the 30 coins were taken. The brake is released and flage cleared
+// in the same call, so every entry with enough coins charges another 30 coins.
 if (flage.Equals(true))
 {
       AxisCarController.Brake = 0.0F;

@@ -36,9 +36,9 @@ using UnityEngine;public class FishScriptMove : MonoBehaviour {
 			Fish.transform.position =  Vector3.MoveTowards(Fish.transform.position, Move1.transform.position, speed);
 			
 			
-			// MoveTowards lands exactly on the target once within speed, so the exact compare
-			// holds on arrival. Only z is compared here; the other legs compare x.
-			if(Fish.transform.position.z == Move1.transform.position.z){
+			// MoveTowards lands exactly on the target once within speed, so the compare holds
+			// on arrival.
+			if(Fish.transform.position == Move1.transform.position){
 				resetVar();
 				reachB = true;
 			}
@@ -52,7 +52,7 @@ using UnityEngine;public class FishScriptMove : MonoBehaviour {
 			Fish.transform.Rotate(angleX, angleY, angleZ);
 			Fish.transform.position =  Vector3.MoveTowards(Fish.transform.position, Move2.transform.position, speed);
 			
-			if(Fish.transform.position.x == Move2.transform.position.x){
+			if(Fish.transform.position == Move2.transform.position){
 				resetVar();
 				reachC = true;
 			}
@@ -63,7 +63,7 @@ using UnityEngine;public class FishScriptMove : MonoBehaviour {
 			Fish.transform.Rotate(angleX, angleY, angleZ);
 			Fish.transform.position =  Vector3.MoveTowards(Fish.transform.position, Move3.transform.position, speed);
 			
-			if(Fish.transform.position.x == Move3.transform.position.x){
+			if(Fish.transform.position == Move3.transform.position){
 				resetVar();
 				reachA = true;
 			}

@@ -38,6 +38,11 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
 
     }
 
+    void OnDestroy()
+    {
+        bannerView.Destroy();
+    }
+
     void ShowBanner()
     {
         bannerView.Show();

@@ -34,6 +34,8 @@ public class ShowAd : MonoBehaviour {
 			// Java methods are called by name, so a renamed plugin method fails only at runtime.
 			jObject= pluginClass.CallStatic<AndroidJavaObject>("instance");
 			jObject.Call("ShareOnClick","The Akhri Commando: \n https://play.google.com/store/apps/details?id=com.example.lastcommando.free");
+			jObject.Dispose();
+			pluginClass.Dispose();
 			StartAppWrapper.showAd ();
 		}
 	}

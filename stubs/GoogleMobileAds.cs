@@ -52,6 +52,7 @@ public class BannerView {
 
 	public void Show() { Console.WriteLine("AdMob: banner shown"); }
 	public void Hide() { Console.WriteLine("AdMob: banner hidden"); }
+	public void Destroy() { Console.WriteLine("AdMob: banner destroyed"); }
 
 	/// <summary>
 	/// Raises the named event as the ad network would; message goes to AdFailedToLoad.

@@ -136,6 +136,10 @@ public struct Vector3 {
 	public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 	public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
 	public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
+	public static bool operator ==(Vector3 a, Vector3 b) { return (a - b).magnitude < 1e-5f; }
+	public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
+	public override bool Equals(object o) { return o is Vector3 && this == (Vector3)o; }
+	public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() ^ z.GetHashCode(); }
 
 	public static Vector3 Cross(Vector3 a, Vector3 b) {
 		return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
@@ -389,7 +393,7 @@ public static class PlayerPrefs {
 /// There is no Java here, as the Android side is a device: a call says which class, method and arguments
 /// it would reach.
 /// </summary>
-public class AndroidJavaObject {
+public class AndroidJavaObject : IDisposable {
 	protected string className;
 
 	public AndroidJavaObject(string className) { this.className = className; }
@@ -397,6 +401,11 @@ public class AndroidJavaObject {
 	public void Call(string methodName, params object[] args) {
 		Console.WriteLine("Java " + className + "." + methodName + "(" + string.Join(", ", args) + ")");
 	}
+
+	/// <summary>
+	/// Holds no Java reference to release.
+	/// </summary>
+	public void Dispose() { }
 }
 
 public class AndroidJavaClass : AndroidJavaObject {

@@ -181,13 +181,12 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void FuelStationFillsTheTankAndChargesEachEntry() {
+	public void FuelStationFillsTheTankAndChargesEachEntryOfTheCarWithEnoughCoins() {
 		Run("load level1");
 		FuelTank._currentFuel = 0;
-		coincollect.i = 100;
 		AxisCarController.Race = 5;
 		touchscreen.isFuel = touchscreen.loadingbar = false;
-		Run("enter fuel");
+		Run("coins 100", "enter fuel");
 		Assert.Equal(0.02f, FuelTank._currentFuel);
 		Assert.Equal(0, AxisCarController.Race);
 		Assert.Equal(0, AxisCarController.Brake);
@@ -196,6 +195,12 @@ public class JobTests {
 		Assert.Equal(70, coincollect.i);
 		Run("enter fuel");
 		Assert.Equal(40, coincollect.i);
+		FuelTank._currentFuel = 0;
+		GameObject.live.Find(o => o.name == "fuel").SendMessage("OnTriggerEnter", GameObject.live.Find(o => o.name == "Rock").GetComponent<Collider>());
+		Assert.Equal(40, coincollect.i);
+		Assert.Contains("not enough amount", Run("coins 20", "enter fuel"));
+		Assert.Equal(20, coincollect.i);
+		Assert.Equal(0, FuelTank._currentFuel);
 	}
 
 	[Fact]
