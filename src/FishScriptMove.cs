@@ -1,4 +1,6 @@
-using UnityEngine;public class FishScriptMove : MonoBehaviour {
+using UnityEngine;
+
+public class FishScriptMove : MonoBehaviour {
 
         public Transform Fish; 
 		public GameObject Move1;

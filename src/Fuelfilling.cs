@@ -1,8 +1,11 @@
 using System;
-using UnityEngine;public class Fuelfilling : MonoBehaviour {
+using UnityEngine;
+
+public class Fuelfilling : MonoBehaviour {
 
 	public GameObject car;
-    public GameObject fuelarea;public bool fillfuel;
+    public GameObject fuelarea;
+    public bool fillfuel;
     public bool flage;
     public float currentfuel;
     public float filled;

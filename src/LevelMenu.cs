@@ -1,4 +1,6 @@
-using UnityEngine;public class Level_menu : MonoBehaviour 
+using UnityEngine;
+
+public class Level_menu : MonoBehaviour 
 {
     
     public Texture2D level_bg;
