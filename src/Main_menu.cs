@@ -69,7 +69,7 @@ public class Main_menu : MonoBehaviour {
 		soundOn.normal.background=(Texture2D)Resources.Load("sound_on");
 		soundRect=new Rect(GetWidth(697f),GetHeight(20f),GetWidth(100f),GetHeight(70f));
 		
-		GroupRect=new Rect(0, 0,Screen.width*1f,Screen.height*1f); 
+		GroupRect=new Rect(0, 0,Screen.width,Screen.height); 
 		yes.normal.background=(Texture2D)Resources.Load("yes_btn");
 		yes.active.background=(Texture2D)Resources.Load("yes_btn_press");
 		yes.hover.background=(Texture2D)Resources.Load("yes_btn_press");

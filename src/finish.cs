@@ -17,7 +17,7 @@ public class finish : MonoBehaviour {
 		print ("finish");
 		touchscreen.isComplete=true;
 		// Unlocks the next build index: finishing scene 3 sets LockedLevel4 to 1.
-		PlayerPrefs.SetInt("LockedLevel"+(Application.loadedLevel+1),(int)1);
+		PlayerPrefs.SetInt("LockedLevel"+(Application.loadedLevel+1),1);
 		PlayerPrefs.Save ();
 	}
 }
