@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Raycastcollision : MonoBehaviour {
 	private RaycastHit cast;
-	private float height =10f;
+	private float distance =10f;
 
 	// Use this for initialization
 	void Start () {
@@ -13,7 +13,7 @@ public class Raycastcollision : MonoBehaviour {
 	void Update () {
 		Debug.DrawRay(transform.position,transform.up,Color.white);
 		// Casts 10 units along local up; only an object named exactly Terrain counts as a crash.
-		if (Physics.Raycast(transform.position,transform.up,out cast,height)) {
+		if (Physics.Raycast(transform.position,transform.up,out cast,distance)) {
 			print(cast.transform.name);
 			if(cast.transform.name=="Terrain")
 			{
