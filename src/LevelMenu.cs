@@ -266,7 +266,7 @@ public class Level_menu : MonoBehaviour
     /// "3Mission", "3time" and "3Coins". Keys never saved read as 0, so an unplayed level shows
     /// "Mission 0", "0s" and 0 coins.
     /// </summary>
-    public void creatlevelitem(int levelno,Rect temp,GUIStyle leveltxture,Rect leveltextRect,Texture2D leveltext)
+    public void creatlevelitem(int levelno,Rect levelRect,GUIStyle leveltxture,Rect leveltextRect,Texture2D leveltext)
     {
         if(PlayerPrefs.GetInt("LockedLevel" + levelno) == 1)
         {
@@ -282,7 +282,7 @@ public class Level_menu : MonoBehaviour
         
         if(isLocked)
         {
-            if (GUI.Button(temp, string.Empty, leveltxture))
+            if (GUI.Button(levelRect, string.Empty, leveltxture))
             {
 				Handheld.StartActivityIndicator();
                 isloading = true;
@@ -345,7 +345,7 @@ public class Level_menu : MonoBehaviour
         {
             // Drawn for looks only. The click result is ignored, so a card whose key is not 1
             // cannot be started.
-            GUI.Button(temp, string.Empty, locklevel);
+            GUI.Button(levelRect, string.Empty, locklevel);
 			GUI.DrawTexture(leveltextRect, leveltext);
 
              int missionno = PlayerPrefs.GetInt(levelno + "Mission");
